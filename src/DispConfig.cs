@@ -1,0 +1,6 @@
+namespace Garretor.Dispenser
+{
+    public class DispConfig
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garretor.Dispenser.Entities
+{
+    public class DispNumEntity
+    {
+        public long Id { get; set; }
+    }
+}

@@ -2,7 +2,6 @@ using Garretor.App;
 using Garretor.Dispenser;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
-using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -20,14 +19,11 @@ public class AddDispenserTests
         return new AppBuilder(new ConfigurationBuilder().Build());
     }
 
-    private static List<string> Tables()
+    private static string Tables()
     {
         using var connection = new SqliteConnection("Data Source=" + Path.GetFullPath("Datas/Disp.db"));
         connection.Open();
-        using var reader = new SqliteCommand("SELECT name FROM sqlite_master ORDER BY name", connection).ExecuteReader();
-        var names = new List<string>();
-        while (reader.Read()) names.Add(reader.GetString(0));
-        return names;
+        return new SqliteCommand("SELECT group_concat(name) FROM (SELECT name FROM sqlite_master ORDER BY name)", connection).ExecuteScalar() as string;
     }
 
     [Fact]
@@ -38,7 +34,7 @@ public class AddDispenserTests
         NewHost().AddDispenser(GlobalManager.Instance, mainForm, b => builder = b, r => r.CodeFirst.AddEntity<TicketEntity>());
         Assert.IsType<DefaultDispBuilder>(builder);
         Assert.Same(mainForm, GlobalManager.Instance.MainForm);
-        Assert.Equal(new[] { "DispNumEntity", "TicketEntity" }, Tables());
+        Assert.Equal("DispNumEntity,TicketEntity", Tables());
     }
 
     [Fact]
@@ -48,6 +44,6 @@ public class AddDispenserTests
         host.AddDispenser(GlobalManager.Instance);
         host.AddDispenser(GlobalManager.Instance);
         Assert.Null(GlobalManager.Instance.MainForm);
-        Assert.Equal(new[] { "DispNumEntity" }, Tables());
+        Assert.Equal("DispNumEntity", Tables());
     }
 }

@@ -74,16 +74,16 @@ namespace Garretor.App
         {
             // The database path depends on the current working directory, not the executable
             // location, so launching from another folder opens a different store.
-            var dataDir = Path.Combine(Directory.GetCurrentDirectory(), "Datas", "Disp.db");
+            var dbPath = Path.Combine(Directory.GetCurrentDirectory(), "Datas", "Disp.db");
             // CreateDirectory is only needed on first run; an existing Datas folder is left as is.
-            if (!Directory.Exists(Path.GetDirectoryName(dataDir)))
+            if (!Directory.Exists(Path.GetDirectoryName(dbPath)))
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(dataDir)!);
+                Directory.CreateDirectory(Path.GetDirectoryName(dbPath)!);
             }
 
             // 初始化 FreeSql
             var fsql = new FreeSqlBuilder()
-                .UseConnectionString(DataType.Sqlite, "Data Source=" + dataDir)
+                .UseConnectionString(DataType.Sqlite, "Data Source=" + dbPath)
                 .Build();
 
             return fsql;

@@ -82,11 +82,9 @@ namespace Garretor.App
             }
 
             // 初始化 FreeSql
-            var fsql = new FreeSqlBuilder()
+            return new FreeSqlBuilder()
                 .UseConnectionString(DataType.Sqlite, "Data Source=" + dbPath)
                 .Build();
-
-            return fsql;
         }
 
         public static IRepository GetDispRepository(this IAppBuilder appBuilder, IFreeSql freeSql)
